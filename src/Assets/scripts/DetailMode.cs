@@ -45,6 +45,8 @@ public class DetailMode : MonoBehaviour {
 		}else {
 			listSpriteHijaiyah = Resources.LoadAll<Sprite> ("Hijaiyah_fill_sprite");
 		}
+		if (boolAutoplayMode)
+			this.StartCoroutine(Autoplay());
 			
 	}
 
@@ -123,7 +125,7 @@ public class DetailMode : MonoBehaviour {
 
 	IEnumerator Autoplay ()
 	{
-		if (intPages != listSpriteHijaiyah.Length) {
+		while (intPages != listSpriteHijaiyah.Length) {
 			yield return new WaitForSeconds (2.0f);
 			intPages++;
 		}
