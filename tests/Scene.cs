@@ -7,9 +7,10 @@ using Xunit;
 
 // Builds objects as a Unity scene would: named as the scripts look for them, with colliders and sound.
 static class Scene {
-	// Loads a new level (the last test's objects go) with a camera.
+	// Loads a new level (the last test's objects go) with a camera, the game speaking Indonesian.
 	public static void Open(string level) {
 		Application.LoadLevel(level);
+		LanguageSetting.language = "Indonesia";
 		Application.openedURL = null;
 		Application.quitAsked = false;
 		Screen.width = 1280;
@@ -36,6 +37,13 @@ static class Scene {
 		if (set != null) set(script);
 		go.SetActive(true);
 		return script;
+	}
+
+	// The elements of an array that a scene fills.
+	public static T[] New<T>(int count) where T : new() {
+		T[] array = new T[count];
+		for (int i = 0; i < count; i++) array[i] = new T();
+		return array;
 	}
 
 	public static AudioClip Clip(string name, float length = 0.2f) {

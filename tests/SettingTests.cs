@@ -3,14 +3,33 @@ using UnityEngine.UI;
 using Xunit;
 
 public class SettingTests {
+	static GameObject VolumeSlider() {
+		GameObject slider = new GameObject("slider");
+		slider.AddComponent<Slider>();
+		slider.AddComponent<VolumeSetting>();
+		return slider;
+	}
+
+	[Fact]
+	public void SliderSetsTheGameVolumeKeptAcrossScenes() {
+		Scene.Open("setting");
+		Slider slider = VolumeSlider().GetComponent<Slider>();
+		Engine.Frame();
+		slider.value = 0.3f;
+		Engine.Frame();
+		Assert.Equal(0.3f, AudioListener.volume);
+		Scene.Open("main menu");
+		slider = VolumeSlider().GetComponent<Slider>();
+		Engine.Frame();
+		Assert.Equal(0.3f, slider.value);
+	}
+
 	[Fact]
 	public void MuteSetsSliderAndVolumeToZeroAndUnmuteGivesTheVolumeBack() {
 		Scene.Open("setting");
 		VolumeSetting.volume = 0.8f;
 		ButtonMute.mute = false;
-		GameObject slider = new GameObject("slider");
-		slider.AddComponent<Slider>();
-		slider.AddComponent<VolumeSetting>();
+		GameObject slider = VolumeSlider();
 		Sprite[] sprites = Scene.Sprites("soundOn", "soundOff");
 		ButtonMute mute = Scene.Script<ButtonMute>("mute", m => { m.volumeSlider = slider; m.soundOn = sprites[0]; m.soundOff = sprites[1]; });
 		Engine.Click(mute.gameObject);
@@ -26,7 +45,6 @@ public class SettingTests {
 	[Fact]
 	public void LanguageClickMakesTheNumbersSpeakEnglish() {
 		Scene.Open("angka");
-		LanguageSetting.language = "Indonesia";
 		LanguageSetting bahasa = Scene.Script<LanguageSetting>("bahasa", null, -5);
 		MengenalAngka angka = Scene.Script<MengenalAngka>("angka", a => {
 			a.audioIndo = Scene.Clips("satu", "dua");

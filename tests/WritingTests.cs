@@ -34,6 +34,9 @@ public class WritingTests {
 		Assert.Equal("1", Scene.Sprite(detail.spriteArab));
 		Assert.True(detail.spriteButtonPrev.activeInHierarchy);
 		Assert.Equal(0, line.positionCount);
+		Engine.Click(papan);
+		Engine.Click(papan);
+		Assert.Equal(2, line.positionCount);
 		Engine.Click(Scene.Button("suara", 0, -4));
 		Assert.Equal("satu", detail.audio.clip.name);
 
