@@ -25,8 +25,9 @@ namespace UnityEngine {
 			if (camera != null) {
 				Collider2D over = Physics2D.Raycast(camera.ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider;
 				if (over != null) {
-					foreach (MonoBehaviour b in Live()) {
-						if (b.live && b.gameObject == over.gameObject) b.Send("OnMouseOver");
+					foreach (Component c in over.gameObject.components.ToArray()) {
+						MonoBehaviour b = c as MonoBehaviour;
+						if (b != null && b.live) b.Send("OnMouseOver");
 					}
 				}
 			}
