@@ -33,7 +33,7 @@ public class ButtonTests {
 	}
 
 	[Fact]
-	public void EscapeQuitsOnTheMainMenuAndGoesBackElsewhere() {
+	public void EscapeQuitsOnTheMainMenuAndGoesBackElsewhereEvenWithTheMouseOverAnObject() {
 		Scene.Open("main menu");
 		Menu("");
 		MouseAway();
@@ -44,6 +44,13 @@ public class ButtonTests {
 		Scene.Open("huruf");
 		Menu("main menu");
 		MouseAway();
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.Equal("main menu", Application.loadedLevelName);
+
+		Scene.Open("huruf");
+		Menu("main menu");
+		Engine.Click(Scene.Button("gambar", 2, 0));
 		Engine.Press(KeyCode.Escape);
 		Engine.Frame();
 		Assert.Equal("main menu", Application.loadedLevelName);

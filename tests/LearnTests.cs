@@ -78,9 +78,12 @@ public class LearnTests {
 		Assert.Equal(1, foto[1].transform.localScale.x);
 	}
 
-	[Fact]
-	public void ObjectsCrossOneByOneWhileTheCounterCountsThem() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ObjectsCrossOneByOneWhileTheCounterCountsThem(bool commaDecimals) {
 		Scene.Open("berhitung");
+		if (commaDecimals) Scene.Comma();
 		GameObject counter = Scene.Button("counter", 0, 4);
 		for (int i = 1; i <= 3; i++) new GameObject(i.ToString()).transform.position = new Vector3(-5, -i, 0);
 		Sprite[] play = Scene.Sprites("play");
@@ -199,20 +202,33 @@ public class LearnTests {
 		Assert.Equal("1", Scene.Sprite(counters[1]));
 	}
 
-	[Fact]
-	public void SubtractionCountsAllTakesSomeAwayAndCountsTheRest() {
-		Scene.Open("pengurangan");
-		Buah("buah", 4, -8, 0.84f);
-		GameObject[] counters = Counters();
-		Pengurangan kurang = Scene.Script<Pengurangan>("page_1", p => {
-			p.fruit = Scene.New<Pengurangan.Fruit>(4);
+	static Pengurangan Kurang(int count) {
+		return Scene.Script<Pengurangan>("page_1", p => {
+			p.fruit = Scene.New<Pengurangan.Fruit>(count);
 			p.pengurangan = 1;
 			p.spritesCounter = Scene.Sprites("0", "1", "2", "3", "4");
 			p.audioNumberList = Scene.Clips("satu", "dua", "tiga", "empat");
 			p.audioClipSubstract = Scene.Clip("kurang");
 			p.audioClipEquals = Scene.Clip("sama dengan");
 		});
+	}
+
+	[Fact]
+	public void SubtractionCountsAllTakesSomeAwayAndCountsTheRest() {
+		Scene.Open("pengurangan");
+		Buah("buah", 4, -8, 0.84f);
+		GameObject[] counters = Counters();
+		Pengurangan kurang = Kurang(4);
 		Assert.Equal(new[] { "satu", "dua", "tiga", "empat", "kurang", "satu", "sama dengan", "satu", "dua", "tiga" }, Scene.Listen(kurang.audio, 20));
 		Assert.Equal(new[] { "4", "1", "3" }, Shown(counters));
+
+		// smaller fruits, right of x = -2, on a device that writes decimals with a comma
+		Scene.Open("pengurangan");
+		Scene.Comma();
+		Buah("buah", 3, -2, 0.69f);
+		counters = Counters();
+		kurang = Kurang(3);
+		Assert.Equal(new[] { "satu", "dua", "tiga", "kurang", "satu", "sama dengan", "satu", "dua" }, Scene.Listen(kurang.audio, 15));
+		Assert.Equal(new[] { "3", "1", "2" }, Shown(counters));
 	}
 }

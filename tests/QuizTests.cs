@@ -7,7 +7,7 @@ public class QuizTests {
 	static string[] listJawaban = { "b", "d", "a", "c" };
 	static GameObject[] pages;
 
-	static GameSystemQuiz Quiz() {
+	static GameSystemQuiz Quiz(Action<GameSystemQuiz> set = null) {
 		Scene.Open("quiz huruf");
 		pages = new GameObject[listJawaban.Length];
 		for (int i = 0; i < pages.Length; i++) {
@@ -21,6 +21,7 @@ public class QuizTests {
 			q.soalPageNamePrefix = "soal_";
 			q.audioJawabanBenarIndo = Scene.Clips("hebat");
 			q.audioJawabanSalah = Scene.Clip("salah");
+			if (set != null) set(q);
 		});
 		Engine.Frame();
 		return quiz;
@@ -58,6 +59,29 @@ public class QuizTests {
 		Engine.Run(1);
 		Assert.Equal(new[] { "0", "1" }, GUI.labels);
 		Assert.Equal(shown, Shown());
+	}
+
+	[Fact]
+	public void TapsWhileTheCheerPlaysCountNothing() {
+		Quiz();
+		int shown = Shown();
+		GameObject benar = pages[shown].transform.Find(listJawaban[shown]).gameObject;
+		Engine.Click(benar);
+		Engine.Click(benar);
+		Engine.Click(pages[shown].transform.Find(listJawaban[shown] == "a" ? "b" : "a").gameObject);
+		Engine.Run(1);
+		Assert.Equal(new[] { "1", "0" }, GUI.labels);
+	}
+
+	[Fact]
+	public void OneQuestionABlockWithTotalSoalLeftAtZeroAsksThemInOrder() {
+		Quiz(q => { q.totalSoal = 0; q.ketJumlahSoal = GameSystemQuiz.KetJumlahSoal.kelipatanEmpat; });
+		for (int n = 0; n < pages.Length; n++) {
+			Assert.Equal(n, Shown());
+			Engine.Click(pages[n].transform.Find(listJawaban[n]).gameObject);
+			Engine.Run(1);
+		}
+		Assert.Equal("Scoreboard", Application.loadedLevelName);
 	}
 
 	static GameObject[] stars;

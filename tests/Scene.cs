@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -7,15 +8,23 @@ using Xunit;
 
 // Builds objects as a Unity scene would: named as the scripts look for them, with colliders and sound.
 static class Scene {
-	// Loads a new level (the last test's objects go) with a camera, the game speaking Indonesian.
+	// Loads a new level (the last test's objects go) with a camera, the game speaking Indonesian, decimals with a dot.
 	public static void Open(string level) {
 		Application.LoadLevel(level);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		LanguageSetting.language = "Indonesia";
 		Application.openedURL = null;
 		Application.quitAsked = false;
 		Screen.width = 1280;
 		Screen.height = 800;
 		new GameObject("Main Camera").AddComponent<Camera>();
+	}
+
+	// Decimals written with a comma from here on, as on an Indonesian device.
+	public static void Comma() {
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		CultureInfo.CurrentCulture = comma;
 	}
 
 	// An object at (x, y) that can be clicked.

@@ -118,15 +118,18 @@ public class ButtonClick : MonoBehaviour {
 							StartCoroutine(playSoundThenLoadURL("https://play.google.com/store/apps/details?id=com.example.belajaralquran"));
 						}
 					}
-				}
-			} 
-		} else {
-			if(Input.GetKeyDown(KeyCode.Escape)) {
-				if(Application.loadedLevelName.Equals("main menu")) {
-					StartCoroutine(playSoundThenExit());
 				} else {
-					Application.LoadLevel(previousScene);
+					continue;
 				}
+				break;
+			} 
+		}
+
+		if(Input.GetKeyDown(KeyCode.Escape)) {
+			if(Application.loadedLevelName.Equals("main menu")) {
+				StartCoroutine(playSoundThenExit());
+			} else {
+				Application.LoadLevel(previousScene);
 			}
 		}
 	}

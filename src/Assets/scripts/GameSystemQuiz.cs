@@ -8,7 +8,7 @@ public class GameSystemQuiz : MonoBehaviour
 	public KetJumlahSoal ketJumlahSoal;
 	public string[] listJawaban;
 	public SoalElements[] soal;
-	private int nomorCurrentSoal;
+	private int nomorCurrentSoal = -1;
 	public int scoreBenar = 0;
 	private int scoreSalah = 0;
 	private int nomorSoal = 0;
@@ -38,6 +38,7 @@ public class GameSystemQuiz : MonoBehaviour
 	private int minRange;
 	private int maxRange;
 	private int loop;
+	private bool menungguSoalBerikut;
 	
 	void Start()
 	{
@@ -54,7 +55,7 @@ public class GameSystemQuiz : MonoBehaviour
 			loop = 4;
 		}
 
-		pecahSoal = totalSoal / loop;
+		pecahSoal = listJawaban.Length / loop;
 
 		if (LanguageSetting.language.Equals("Indonesia")) {
 			audioJawabanBenar = audioJawabanBenarIndo;
@@ -97,7 +98,7 @@ public class GameSystemQuiz : MonoBehaviour
 	void Update()
 	{
 		RaycastHit2D raycastHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-		if(raycastHit.collider != null && availableAnswer.Contains(raycastHit.collider.gameObject.name))
+		if(!menungguSoalBerikut && raycastHit.collider != null && availableAnswer.Contains(raycastHit.collider.gameObject.name))
 		{
 			if(Input.GetMouseButtonUp(0) || Input.touchCount > 0 && (Input.GetTouch(0).phase == TouchPhase.Ended))
 			{
@@ -202,6 +203,7 @@ public class GameSystemQuiz : MonoBehaviour
 	
 	IEnumerator playSoundThenGenerateSoal()
 	{
+		menungguSoalBerikut = true;
 		int random = UnityEngine.Random.Range(0, audioJawabanBenar.Length);
 		
 		audio.clip = audioJawabanBenar[random];
@@ -212,6 +214,7 @@ public class GameSystemQuiz : MonoBehaviour
 		scoreBenar += 1;
 
 		audio.clip = audioClipDefault;
+		menungguSoalBerikut = false;
 		
 		generateSoal();
 		

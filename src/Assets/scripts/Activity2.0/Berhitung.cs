@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 public class Berhitung : MonoBehaviour
 {
@@ -73,10 +74,10 @@ public class Berhitung : MonoBehaviour
 					if (benda[i].currentPosition <= benda[i].lastPosition) {
 						temp.transform.Translate(Vector3.right * (Time.deltaTime*10));
 
-						if(benda[i].currentPosition.ToString("F1").Equals("0.0") ||
-							benda[i].currentPosition.ToString("F1").Equals("0.1") ||
-							benda[i].currentPosition.ToString("F1").Equals("0.2") ||
-							benda[i].currentPosition.ToString("F1").Equals("0.3")) {
+						if(benda[i].currentPosition.ToString("F1", CultureInfo.InvariantCulture).Equals("0.0") ||
+							benda[i].currentPosition.ToString("F1", CultureInfo.InvariantCulture).Equals("0.1") ||
+							benda[i].currentPosition.ToString("F1", CultureInfo.InvariantCulture).Equals("0.2") ||
+							benda[i].currentPosition.ToString("F1", CultureInfo.InvariantCulture).Equals("0.3")) {
 
 								gameobjectCounter =	GameObject.Find("counter");
 								actionCounter("counting",i+1);

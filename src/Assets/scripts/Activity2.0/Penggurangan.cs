@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 public class Pengurangan : MonoBehaviour {
 
@@ -184,7 +185,7 @@ public class Pengurangan : MonoBehaviour {
 							if (fruit[i].currentPosition <= fruit[i].hasilPosition) {
 								tempGame.transform.Translate(Vector3.right * (Time.deltaTime*15));
 
-								if(((int) fruit[i].currentPosition ) == ((int) (fruit[i].penguranganPosition-2))) {
+								if(((int) fruit[i].currentPosition ) == ((int) (fruit[i].hasilPosition-2))) {
 									actionCounter("counting",i+1);
 
 									audio.clip = audioNumberList[i];
@@ -247,11 +248,11 @@ public class Pengurangan : MonoBehaviour {
 			fruit [i].timeProsesPengurangan = tempTime;
 			fruit [i].sprites.transform.position = fruit [i].originalPosition;
 
-			if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.84")) {
+			if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.84")) {
 				fruit [i].penguranganPosition = 0f;
-			} else if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.69")) {
+			} else if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.69")) {
 				fruit [i].penguranganPosition = fruit [i].originalPosition.x + 5.73f;
-			} else if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.55")) {
+			} else if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.55")) {
 				fruit [i].penguranganPosition = fruit [i].originalPosition.x + 5.57f;
 			}
 
@@ -269,11 +270,11 @@ public class Pengurangan : MonoBehaviour {
 		for (int i = 0; i<(fruit.Length-pengurangan); i++) {
 			fruit [i].timeProsesHitungHasil = tempTime;
 
-			if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.84")) {
+			if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.84")) {
 				fruit [i].hasilPosition = fruit [i].originalPosition.x + 11.54f;
-			} else if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.69")) {
+			} else if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.69")) {
 				fruit [i].hasilPosition = fruit [i].originalPosition.x + 11.56f;
-			} else if (fruit [i].originalScale.x.ToString ("F2").Equals ("0.55")) {
+			} else if (fruit [i].originalScale.x.ToString ("F2", CultureInfo.InvariantCulture).Equals ("0.55")) {
 				fruit [i].hasilPosition = fruit [i].originalPosition.x + 11.3f;
 			}
 
