@@ -135,7 +135,7 @@ public class Pengurangan : MonoBehaviour {
 							if (currentGameobjectFruit [i].sprites.transform.localScale.y < currentGameobjectFruit [i].originalScale.y) {
 								currentGameobjectFruit [i].sprites.transform.localScale += new Vector3 (0.015f, 0.015f, 0f);
 
-								if ((Mathf.Round (currentGameobjectFruit [i].sprites.transform.localScale.x * 100) / 100) == (Mathf.Round (3) / 100)) {
+								if ((Mathf.Round (currentGameobjectFruit [i].sprites.transform.localScale.x * 100) / 100) == 0.03f) {
 									audio.clip = audioNumberList [i];
 
 									StartCoroutine (playSoundThenSetDefault ());

@@ -108,7 +108,7 @@ public class Penjumlahan : MonoBehaviour {
 
 					if (currentGameobjectFruit [i].sprites.transform.localScale.x < currentGameobjectFruit [i].originalScale.x) {
 						currentGameobjectFruit [i].sprites.transform.localScale += new Vector3 (0.015f, 0.015f, 0f);
-						if ((Mathf.Round (currentGameobjectFruit [i].sprites.transform.localScale.x * 100) / 100) == (Mathf.Round (3) / 100)) {
+						if ((Mathf.Round (currentGameobjectFruit [i].sprites.transform.localScale.x * 100) / 100) == 0.03f) {
 							audio.clip = audioNumberList [i];
 
 							StartCoroutine (playSoundThenSetDefault ());
