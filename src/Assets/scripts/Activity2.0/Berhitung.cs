@@ -14,7 +14,7 @@ public class Berhitung : MonoBehaviour
 		public float startMoving; 
 	}
 
-	public Berhitung.Benda[] benda;
+	public Benda[] benda;
 	public AudioClip[] audioNumberList;
 	public AudioClip[] audioNumberListEnglish;
 	public Sprite[] spritesCounter;

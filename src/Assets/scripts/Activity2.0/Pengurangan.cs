@@ -8,14 +8,14 @@ public class Pengurangan : MonoBehaviour {
 	public GameObject gameobjectFruit;
 	public GameObject gameobjectAngka2;
 	public GameObject gameobjectJawaban;
-	public Pengurangan.Fruit[] currentGameobjectFruit;
+	public Fruit[] currentGameobjectFruit;
 	private GameObject gameobjectCounter;
 
 	public Sprite[] spritesCounter;
 	public AudioClip[] audioNumberList;
 	public AudioClip[] audioNumberListEnglish;
 
-	public Pengurangan.Fruit[] fruit;
+	public Fruit[] fruit;
 
 	public int pengurangan;
 	public int hasil;
@@ -42,7 +42,7 @@ public class Pengurangan : MonoBehaviour {
 		hitung_hasil
 	}
 
-	public Pengurangan.State currentState;
+	public State currentState;
 
 	private float x;
 	private float y;

@@ -7,7 +7,7 @@ public class Penjumlahan : MonoBehaviour {
 	public GameObject gameobjectAngka1;
 	public GameObject gameobjectAngka2;
 	public GameObject gameobjectJawaban;
-	public Penjumlahan.Fruit[] currentGameobjectFruit;
+	public Fruit[] currentGameobjectFruit;
 	private GameObject gameobjectCounter;
 
 	[Serializable]
@@ -22,9 +22,9 @@ public class Penjumlahan : MonoBehaviour {
 	public AudioClip[] audioNumberList;
 	public AudioClip[] audioNumberEnglish;
 
-	public Penjumlahan.Fruit[] fruit_1;
-	public Penjumlahan.Fruit[] fruit_2;
-	public Penjumlahan.Fruit[] fruit_jawaban;
+	public Fruit[] fruit_1;
+	public Fruit[] fruit_2;
+	public Fruit[] fruit_jawaban;
 
 	private float x;
 	private float y;
