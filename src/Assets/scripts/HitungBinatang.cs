@@ -35,15 +35,12 @@ public class HitungBinatang : MonoBehaviour
 	{
 		if(hasLaunched)
 		{
-			GameObject[] boom_body = tempGameobjectBinatang.ToArray();
-			Vector3[] initalSize = listNumberSpriteSizes.ToArray();
-			Quaternion[] initialRotation = listNumberSpriteRotation.ToArray();
-			for(int i = 0; i < boom_body.Length; i++)
+			for(int i = 0; i < tempGameobjectBinatang.Count; i++)
 			{
-				spriteRenderer = boom_body[i].GetComponent<SpriteRenderer>();
+				spriteRenderer = tempGameobjectBinatang[i].GetComponent<SpriteRenderer>();
 				spriteRenderer.sprite = tempSpriteHewan;
-				boom_body[i].transform.localScale = initalSize[i];
-				boom_body[i].transform.localRotation = initialRotation[i];
+				tempGameobjectBinatang[i].transform.localScale = listNumberSpriteSizes[i];
+				tempGameobjectBinatang[i].transform.localRotation = listNumberSpriteRotation[i];
 			}
 			index = 0;
 			listNumberCollider.Clear();
@@ -71,8 +68,7 @@ public class HitungBinatang : MonoBehaviour
 						spriteRenderer = raycastHit.collider.gameObject.GetComponent<SpriteRenderer>();
 						spriteRenderer.sprite = angka[index].sprite;
 
-						Quaternion rot  = raycastHit.collider.gameObject.transform.rotation;
-						Debug.Log(rot.y.ToString());
+						Debug.Log(raycastHit.collider.gameObject.transform.rotation.y);
 						if(raycastHit.collider.gameObject.transform.rotation.y == 1.0f)
 						{
 							raycastHit.collider.gameObject.transform.Rotate(new Vector3(0, -180));
