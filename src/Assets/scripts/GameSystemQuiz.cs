@@ -79,10 +79,6 @@ public class GameSystemQuiz : MonoBehaviour
 	void OnGUI()
 	{
 		GUIScale.ResizeGUI();
-		GUIStyle gs = new GUIStyle();
-		gs.fontSize = 100;
-		gs.alignment = TextAnchor.MiddleCenter;
-		gs.normal.textColor = Color.black;
 		GUIStyle gs40 = new GUIStyle();
 		gs40.fontSize = 40;
 		gs40.alignment = TextAnchor.MiddleCenter;

@@ -96,7 +96,6 @@ public class Scoreboard : MonoBehaviour {
 	}
 
 	public static void DrawOutline(Rect position, string text, GUIStyle style, Color outColor, Color inColor) {
-		var backupStyle = style;
 		style.normal.textColor = outColor;
 		position.x--;
 		GUI.Label(position, text, style);
@@ -112,8 +111,6 @@ public class Scoreboard : MonoBehaviour {
 		
 		style.normal.textColor = inColor;
 		GUI.Label(position, text, style);
-		
-		style = backupStyle;
 	}
 
 	IEnumerator playSoundThenSetDefault() 

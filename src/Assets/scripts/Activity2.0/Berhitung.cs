@@ -69,7 +69,6 @@ public class Berhitung : MonoBehaviour
 				if (benda[i].startMoving == (int)Time.time || benda[i].startMoving == (int)Time.time+1) {
 					temp = GameObject.Find(benda[i].spriteName);
 					benda[i].currentPosition = temp.transform.position.x;
-					float target = benda[i].currentPosition+0.4f;
 
 					if (benda[i].currentPosition <= benda[i].lastPosition) {
 						temp.transform.Translate(Vector3.right * (Time.deltaTime*10));
