@@ -108,7 +108,7 @@ public class LearnTests {
 			h.angka = new[] { 1, 2, 3 }.Select(n => new HitungBinatang.Angka { sprite = sprites[n], audioIndo = Scene.Clip("indo " + n), audioEnglish = Scene.Clip("english " + n) }).ToArray();
 		});
 		kucing = new GameObject[3];
-		for (int i = 0; i < 3; i++) kucing[i] = Scene.Button("kucing", 3 * i, 0, hitung.gameObject);
+		for (int i = 0; i < kucing.Length; i++) kucing[i] = Scene.Button("kucing", 3 * i, 0, hitung.gameObject);
 		return hitung;
 	}
 

@@ -92,7 +92,7 @@ public class QuizTests {
 		Scoreboard.scoreSalah = salah;
 		Scoreboard.totalSoal = total;
 		stars = new GameObject[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < stars.Length; i++) {
 			stars[i] = new GameObject("star_" + (i + 1));
 			stars[i].transform.position = new Vector3(2 * i, 2, 0);
 		}

@@ -27,7 +27,7 @@ public class ButtonAlphabet : MonoBehaviour
 	void Start () {
 		listAlphabet = alphabet.ToCharArray ();
 
-		if (audioList.Length >= 26) {
+		if (audioList.Length >= alphabet.Length) {
 			for (int i = 0; i < alphabet.Length; i++) {
 				audioList [i].name = front_prefix + listAlphabet [i].ToString () + back_prefix;
 			}
