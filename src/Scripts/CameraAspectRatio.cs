@@ -4,7 +4,7 @@ public class CameraAspectRatio : MonoBehaviour {
 	
 	void Start () {
 		float targetaspect = 16.0f / 9.0f;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		float scaleheight = windowaspect / targetaspect;
 		Camera camera = GetComponent<Camera>();
 		

@@ -23,7 +23,7 @@ public class MengenalAngka : MonoBehaviour
 	void Start () {
 		for (int i = 0; i < audioIndo.Length; i++) {
 			audioList[i].name = (i + 1).ToString ();
-		};
+		}
 	}
 		
 	// Update is called once per frame
