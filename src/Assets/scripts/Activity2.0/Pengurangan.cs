@@ -71,7 +71,7 @@ public class Pengurangan : MonoBehaviour {
 	private bool gameobjectHasStarted;
 	private bool gameobjectHasLoaded;
 
-	private bool plus_sound_completed;
+	private bool substract_sound_completed;
 	private bool equals_sound_completed;
 
 	// Use this for initialization
@@ -90,7 +90,7 @@ public class Pengurangan : MonoBehaviour {
 	void OnDisable() {
 		animateStart = false;
 		gameobjectHasStarted = false;
-		plus_sound_completed = false;
+		substract_sound_completed = false;
 		equals_sound_completed = false;
 	}
 
@@ -114,11 +114,11 @@ public class Pengurangan : MonoBehaviour {
 			} else if ((int)Time.time == time_hitung_jawaban_start) {
 				gameobjectCounter =	GameObject.Find("counter_jawaban");
 				currentState = State.hitung_hasil;
-			} else if ((int)Time.time == substract_start && !plus_sound_completed) {
+			} else if ((int)Time.time == substract_start && !substract_sound_completed) {
 				audio.clip = audioClipSubstract;
 
 				StartCoroutine(playSoundThenSetDefault());
-				plus_sound_completed = true;
+				substract_sound_completed = true;
 			} else if ((int)Time.time == equals_start && !equals_sound_completed) {
 				audio.clip = audioClipEquals;
 
