@@ -173,25 +173,23 @@ public class Pengurangan : MonoBehaviour {
 				}
 			} 
 			else if (currentState == State.hitung_hasil) {
-				{
-					GameObject tempGame;
+				GameObject tempGame;
 
-					for (int i = 0; i<(fruit.Length-pengurangan); i++) {
-						if(fruit[i].timeProsesHitungHasil == (int)Time.time || fruit[i].timeProsesHitungHasil == (int)Time.time+1) {
+				for (int i = 0; i<(fruit.Length-pengurangan); i++) {
+					if(fruit[i].timeProsesHitungHasil == (int)Time.time || fruit[i].timeProsesHitungHasil == (int)Time.time+1) {
 
-							tempGame = GameObject.Find(fruit[i].spriteName);
-							fruit[i].currentPosition = tempGame.transform.position.x;
+						tempGame = GameObject.Find(fruit[i].spriteName);
+						fruit[i].currentPosition = tempGame.transform.position.x;
 
-							if (fruit[i].currentPosition <= fruit[i].hasilPosition) {
-								tempGame.transform.Translate(Vector3.right * (Time.deltaTime*15));
+						if (fruit[i].currentPosition <= fruit[i].hasilPosition) {
+							tempGame.transform.Translate(Vector3.right * (Time.deltaTime*15));
 
-								if(((int) fruit[i].currentPosition ) == ((int) (fruit[i].hasilPosition-2))) {
-									actionCounter("counting",i+1);
+							if(((int) fruit[i].currentPosition ) == ((int) (fruit[i].hasilPosition-2))) {
+								actionCounter("counting",i+1);
 
-									audio.clip = audioNumberList[i];
+								audio.clip = audioNumberList[i];
 
-									StartCoroutine(playSoundThenSetDefault());
-								}
+								StartCoroutine(playSoundThenSetDefault());
 							}
 						}
 					}
